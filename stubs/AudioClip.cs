@@ -1,0 +1,7 @@
+// Stand-in for Unity: a sound; it plays nothing here.
+namespace UnityEngine
+{
+	public class AudioClip
+	{
+	}
+}

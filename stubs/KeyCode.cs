@@ -1,0 +1,9 @@
+// Stand-in for Unity: the keys, Escape being Android's back key.
+namespace UnityEngine
+{
+	public enum KeyCode
+	{
+		None,
+		Escape
+	}
+}
