@@ -1,0 +1,57 @@
+using UnityEngine;
+using UnityEngine.Advertisements;
+using Xunit;
+
+/// <summary>
+/// Jobs 5, 7 and 8: the shop, the name and the rewarded video.
+/// </summary>
+public class ShopTests : GameTest
+{
+	[Fact]
+	public void ShopShowsPointsAndNameAndSelectsAWheel()
+	{
+		PlayerPrefs.SetInt( "points", 42 );
+		string screen = Run( "click PlayersShop" );
+		Assert.Contains( "pointsValue: 42", screen );
+		Assert.Contains( "yourName: Your Name", screen );
+		Run( "click SelectPlayer wheel1" );
+		Assert.Equal( "wheel1", PlayerPrefs.GetString( "player-prefs", string.Empty ) );
+		Run( "click PlayersShop", "click Play" );
+		Assert.Equal( "Level0Screen", engine.scene );
+		Run( "click PlayersShop", "click Home" );
+		Assert.Equal( "HomeScreen", engine.scene );
+	}
+
+	[Fact]
+	public void SavedNameShowsOnShopDeadAndGameOverScreens()
+	{
+		Assert.Contains( "yourName: Ann Lee", Run( "click PlayersShop", "click setYourName Ann Lee" ) );
+		Assert.Contains( "yourName: Your Name", Run( "click PlayersShop" ) );
+		Run( "click saveYourName Bo" );
+		Assert.Contains( "yourName: Bo", Run( "click PlayersShop" ) );
+		Assert.Contains( "yourName: Bo", Run( "click Play", "hit Enemy" ) );
+		Assert.Contains( "yourNameValue: Bo", Run( "click Play" ) + DieAfter( 30 ) );
+	}
+
+	[Fact]
+	public void VideoGrantsThreeViewsADayOf100Points()
+	{
+		Assert.Contains( "shown: watchVideoPopup", Run( "click PlayersShop", "click WatchVideo" ) );
+		Assert.DoesNotContain( "shown:", Run( "click CloseWatchVideoPopup" ) );
+		Assert.Contains( "Advertisement: rewardedVideo shown", Run( "click Video", "click Video", "click Video" ) );
+		Assert.Equal( 300, PlayerPrefs.GetInt( "points", 0 ) );
+		string screen = Run( "click Video" );
+		Assert.DoesNotContain( "Advertisement", screen );
+		Assert.Contains( "shown: noVideoPopup", screen );
+		Assert.Contains( "pointsValue: 300", screen );
+		Assert.DoesNotContain( "shown:", Run( "click CloseNoVideoPopup" ) );
+	}
+
+	[Fact]
+	public void SkippedVideoGrantsNothing()
+	{
+		Advertisement.result = ShowResult.Skipped;
+		Assert.Contains( "pointsValue: 0", Run( "click PlayersShop", "click Video" ) );
+		Assert.Equal( 0, PlayerPrefs.GetInt( "points", 0 ) );
+	}
+}
