@@ -97,8 +97,16 @@ public class ButtonsControllerForLevels : MonoBehaviour
 	/// </summary>
 	public void LevelSelection( string level )
 	{
-		// Only these four scene names are saved; any other name is ignored and leaves the stored
-		// level and markers as they were.
+		// Level1Screen, Level2Screen and PlayerScreen are level1 to level3: until owned, they open the
+		// buy popup when the points cover the price that BuyLevel charges, else the not enough points popup.
+		int locked = System.Array.IndexOf( new[] { "Level1Screen", "Level2Screen", "PlayerScreen" }, level ) + 1;
+		if ( locked > 0 && PlayerPrefs.GetString( "level" + locked + "-owned-prefs", "no" ) != "yes" ) {
+			PlayerPrefs.SetString( "buyLevel-prefs", "level" + locked );
+			( points >= 500 + locked * 500 ? buyLevelPopUp : notEnoughPointsPopup ).SetActive( true );
+			return;
+		}
+		// Only these four scene names are saved, the last three once owned; any other name is ignored
+		// and leaves the stored level and markers as they were.
 		if ( level == "Level0Screen" ) {
 			PlayerPrefs.SetString( "level-prefs", level );
 			levelSelected1.text = "L1"; levelSelected2.text = "2"; levelSelected3.text = "3"; levelSelected4.text = "4";

@@ -127,10 +127,19 @@ public class ButtonsControllerForShop : MonoBehaviour
 	/// </summary>
 	public void SelectPlayer( string player )
 	{
+		// wheel2 to wheel12, until owned, open the buy popup when the points cover the price that
+		// BuyPlayer charges, else the not enough points popup.
+		int wheel = 0;
+		int.TryParse( player.Replace( "wheel", string.Empty ), out wheel );
+		if ( player == "wheel" + wheel && wheel >= 2 && wheel <= 12 && PlayerPrefs.GetString( player + "-owned-prefs", "no" ) != "yes" ) {
+			PlayerPrefs.SetString( "buyPlayer-prefs", player );
+			( points >= wheel * 500 ? buyPlayerPopUp : notEnoughPointsPopup ).SetActive( true );
+			return;
+		}
 		// Saves the selection information under player-prefs namespace.
 		if( player == "wheel1" ) {
-			// Only wheel1 to wheel12 are saved; any other name is ignored and the scene is not
-			// reloaded.
+			// Only wheel1 and owned wheels up to wheel12 are saved; any other name is ignored and the
+			// scene is not reloaded.
 			PlayerPrefs.SetString( "player-prefs", player );
 			SceneManager.LoadScene( "ShopScreen" );
 		} else if( player == "wheel2" ) {

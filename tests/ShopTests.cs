@@ -23,6 +23,21 @@ public class ShopTests : GameTest
 	}
 
 	[Fact]
+	public void LockedWheelIsBoughtThenSelected()
+	{
+		PlayerPrefs.SetInt( "points", 3500 );
+		Assert.Contains( "shown: notEnoughPointsPopup", Run( "click PlayersShop", "click SelectPlayer wheel8" ) );
+		Assert.DoesNotContain( "shown:", Run( "click CloseNotEnoughPointsPopup" ) );
+		Assert.Contains( "shown: buyPlayerPopUp", Run( "click SelectPlayer wheel7" ) );
+		Assert.DoesNotContain( "shown:", Run( "click CloseBuyPlayerPopUp" ) );
+		Assert.Equal( string.Empty, PlayerPrefs.GetString( "player-prefs", string.Empty ) );
+		Assert.Contains( "pointsValue: 0", Run( "click SelectPlayer wheel7", "click BuyPlayer" ) );
+		Assert.Equal( "yes", PlayerPrefs.GetString( "wheel7-owned-prefs", "no" ) );
+		Assert.DoesNotContain( "shown:", Run( "click SelectPlayer wheel1", "click SelectPlayer wheel7" ) );
+		Assert.Equal( "wheel7", PlayerPrefs.GetString( "player-prefs", string.Empty ) );
+	}
+
+	[Fact]
 	public void SavedNameShowsOnShopDeadAndGameOverScreens()
 	{
 		Assert.Contains( "yourName: Ann Lee", Run( "click PlayersShop", "click setYourName Ann Lee" ) );
