@@ -31,7 +31,7 @@ public class Engine
 	public string scene;
 
 	// The player on a level screen, else null
-	public PlayerController player;
+	private PlayerController player;
 
 	// Opens HomeScreen.
 	public Engine()
@@ -45,12 +45,11 @@ public class Engine
 		return SceneManager.objects.SelectMany( obj => obj.components.OfType<MonoBehaviour>() ).ToList();
 	}
 
-	// Calls a script's method by name, private ones too, as Unity does; false when it has none.
-	private static bool Send( MonoBehaviour script, string name, params object[] args )
+	// Calls a script's method by name, private ones too, as Unity does, when it has one.
+	private static void Send( MonoBehaviour script, string name, params object[] args )
 	{
 		MethodInfo method = script.GetType().GetMethod( name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic );
 		method?.Invoke( script, args );
-		return method != null;
 	}
 
 	// Drops the old scene and its waiting calls, builds the named one, then calls Awake and Start.

@@ -54,6 +54,8 @@ public class ButtonsControllerForPlayer : MonoBehaviour
 	/// </summary>
 	public void Share()
 	{
+		// Hands the device a share link whose text holds the stored high score.
+		Application.OpenURL( "https://twitter.com/intent/tweet?text=" + System.Uri.EscapeDataString( "My high score is " + PlayerPrefs.GetInt( "highScore", 0 ) ) );
 	}
 
 	private void Update()

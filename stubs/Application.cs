@@ -16,5 +16,13 @@ namespace UnityEngine
 			quit = true;
 			Console.WriteLine( "Application: quit" );
 		}
+
+		/// <summary>
+		/// Says which link the device is asked to open.
+		/// </summary>
+		public static void OpenURL( string url )
+		{
+			Console.WriteLine( "Application: open " + url );
+		}
 	}
 }

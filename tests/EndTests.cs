@@ -72,6 +72,19 @@ public class EndTests : GameTest
 		Assert.Contains( "apAttemptsValue: 0", Run( "click Play" ) );
 	}
 
+	[Fact]
+	public void ShareOpensALinkWithTheHighScore()
+	{
+		PlayerPrefs.SetInt( "highScore", 7 );
+		string link = "Application: open https://twitter.com/intent/tweet?text=My%20high%20score%20is%207";
+		Run( "click Play", "hit Enemy" );
+		Assert.Contains( link, Run( "click ButtonsControllerForPlayerLevel1.Share" ) );
+		Assert.Contains( link, Run( "click ButtonsControllerForPlayerPratice.Share" ) );
+		Run( "click Play" );
+		DieAfter( 2 );
+		Assert.Contains( link, Run( "click Share" ) );
+	}
+
 	[Theory]
 	[InlineData( 59, false )]
 	[InlineData( 60, true )]
