@@ -66,13 +66,13 @@ public class MenuTests : GameTest
 	[Fact]
 	public void LockedLevelIsBoughtThenSelected()
 	{
-		PlayerPrefs.SetInt( "points", 1600 );
+		PlayerPrefs.SetInt( "points", 1500 );
 		Assert.Contains( "shown: notEnoughPointsPopup", Run( "click LevelsScreen", "click LevelSelection PlayerScreen" ) );
 		Assert.DoesNotContain( "shown:", Run( "click CloseNotEnoughPointsPopup" ) );
 		Assert.Contains( "shown: buyLevelPopUp", Run( "click LevelSelection Level2Screen" ) );
 		Assert.DoesNotContain( "shown:", Run( "click CloseBuyLevelPopUp" ) );
 		Assert.Equal( "Level0Screen", PlayerPrefs.GetString( "level-prefs", "Level0Screen" ) );
-		Assert.Contains( "pointsValue: 100", Run( "click LevelSelection Level2Screen", "click BuyLevel" ) );
+		Assert.Contains( "pointsValue: 0", Run( "click LevelSelection Level2Screen", "click BuyLevel" ) );
 		Assert.Equal( "yes", PlayerPrefs.GetString( "level2-owned-prefs", "no" ) );
 		Assert.Contains( "levelSelected3: L3", Run( "click LevelSelection Level2Screen" ) );
 		Assert.Equal( "Level2Screen", PlayerPrefs.GetString( "level-prefs", string.Empty ) );

@@ -19,7 +19,8 @@ public class RunTests : GameTest
 	[Fact]
 	public void TouchJumpsOnlyOnTheGround()
 	{
-		Assert.Contains( "velocity (0, 0)", Run( "click Play", "move 0 5", "touch" ) );
+		Run( "click Play", "move 0 5" );
+		Assert.Contains( "velocity (0, 0)", Run( "touch" ) );
 		Assert.Contains( "velocity (0, 20)", Run( "move 0 0", "touch" ) );
 	}
 
@@ -27,7 +28,8 @@ public class RunTests : GameTest
 	public void NoJumpOnceTheGameIsOver()
 	{
 		PlayerPrefs.SetString( "isGameOver", "yes" );
-		Assert.Contains( "velocity (0, 0)", Run( "click PracticeScreen", "touch" ) );
+		Run( "click PracticeScreen" );
+		Assert.Contains( "velocity (0, 0)", Run( "touch" ) );
 	}
 
 	[Fact]

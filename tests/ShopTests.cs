@@ -66,7 +66,7 @@ public class ShopTests : GameTest
 	public void SkippedVideoGrantsNothing()
 	{
 		Advertisement.result = ShowResult.Skipped;
-		Assert.Contains( "pointsValue: 0", Run( "click PlayersShop", "click Video" ) );
+		Assert.Contains( "Debug: The ad was skipped", Run( "click PlayersShop", "click Video" ) );
 		Assert.Equal( 0, PlayerPrefs.GetInt( "points", 0 ) );
 	}
 }
