@@ -103,9 +103,9 @@ public class GameControllerForPlayer : MonoBehaviour
 	public void GameOver()
 	{
 		PlayerPrefs.SetInt( "points", points );
-		// Gap in minutes of the hour, e.g. started at minute 10: at 11 the gap is 1 and another
-		// attempt follows; at 12 the gap is 2 and the run ends.
-		int date = System.Math.Abs( System.DateTime.Now.Minute - PlayerPrefs.GetInt( "videoTime", 0 ) );
+		// Minutes since the start minute, across the hour, e.g. started at minute 59: at 0 the gap
+		// is 1 and another attempt follows; at 1 the gap is 2 and the run ends.
+		int date = ( System.DateTime.Now.Minute - PlayerPrefs.GetInt( "videoTime", 0 ) + 60 ) % 60;
 		if( date > 1 ) {
 			PlayerPrefs.SetInt( "videoTime", 0 );
 			// "yes" stops PlayerController from reading ground and input until Play sets it back.

@@ -27,6 +27,10 @@ public class EndTests : GameTest
 		Assert.Contains( "Advertisement: interstitial shown", screen );
 		Assert.Equal( "GameOverScreen", engine.scene );
 		Assert.Equal( "yes", PlayerPrefs.GetString( "isGameOver", string.Empty ) );
+		// A start minute past now's is in the hour before, here 59 minutes ago.
+		Run( "click Play" );
+		DieAfter( 59 );
+		Assert.Equal( "GameOverScreen", engine.scene );
 	}
 
 	[Fact]

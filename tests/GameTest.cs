@@ -41,13 +41,13 @@ public abstract class GameTest
 
 	/// <summary>
 	/// Kills the player on a level screen, then lets the dead screen decide after a second, with the run's start
-	/// minute the given minutes away from now.
+	/// minute the given minutes before now.
 	/// </summary>
 	protected string DieAfter( int minutes )
 	{
 		Run( "hit Enemy" );
 		int minute = DateTime.Now.Minute;
-		PlayerPrefs.SetInt( "videoTime", minute + minutes < 60 ? minute + minutes : minute - minutes );
+		PlayerPrefs.SetInt( "videoTime", ( minute - minutes + 60 ) % 60 );
 		return Run( "wait 1" );
 	}
 }
