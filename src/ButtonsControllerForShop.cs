@@ -265,12 +265,22 @@ public class ButtonsControllerForShop : MonoBehaviour
 		string dateString = currentTime.ToShortDateString();
 
 		int totalVideoViewedTillNow = PlayerPrefs.GetInt( "max_video_per_day", 0 );
+		string storedDate = PlayerPrefs.GetString( "current_date", dateString );
+
+		// A stored date other than today or tomorrow has passed, so its count starts again.
+		if( storedDate != dateString && storedDate != currentTime.AddDays( 1 ).ToShortDateString() ) {
+			storedDate = dateString;
+			totalVideoViewedTillNow = 0;
+		}
 
 		// An absent stored date counts as today, so the first request is granted. At most 3 views
 		// pass while the stored date equals today's string.
-		if( PlayerPrefs.GetString( "current_date", dateString ) == dateString && totalVideoViewedTillNow < 3 ) {
-			// The count rises before the ad is requested, whatever the ad's result.
-			PlayerPrefs.SetInt( "max_video_per_day",  totalVideoViewedTillNow + 1 );
+		if( storedDate == dateString && totalVideoViewedTillNow < 3 ) {
+			// A ready ad counts under today's date before it is requested, whatever its result.
+			if( Advertisement.IsReady( "rewardedVideo" ) ) {
+				PlayerPrefs.SetString( "current_date", dateString );
+				PlayerPrefs.SetInt( "max_video_per_day",  totalVideoViewedTillNow + 1 );
+			}
 			ShowRewardedAd();
 		} else {
 			// When no view is granted, the counter is cleared and the stored date set to

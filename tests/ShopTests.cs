@@ -1,3 +1,4 @@
+using System;
 using UnityEngine;
 using UnityEngine.Advertisements;
 using Xunit;
@@ -60,6 +61,23 @@ public class ShopTests : GameTest
 		Assert.Contains( "shown: noVideoPopup", screen );
 		Assert.Contains( "pointsValue: 300", screen );
 		Assert.DoesNotContain( "shown:", Run( "click CloseNoVideoPopup" ) );
+	}
+
+	[Fact]
+	public void VideoViewsCountPerDay()
+	{
+		string yesterday = DateTime.Now.AddDays( -1 ).ToShortDateString();
+		Run( "click PlayersShop", "click Video", "click Video" );
+		Assert.Equal( DateTime.Now.ToShortDateString(), PlayerPrefs.GetString( "current_date", string.Empty ) );
+		// Those two views were yesterday's: three more today, then no more.
+		PlayerPrefs.SetString( "current_date", yesterday );
+		Run( "click Video", "click Video", "click Video" );
+		Assert.Equal( 500, PlayerPrefs.GetInt( "points", 0 ) );
+		Assert.Contains( "shown: noVideoPopup", Run( "click Video" ) );
+		// The limit was hit two days ago.
+		PlayerPrefs.SetString( "current_date", yesterday );
+		Run( "click Video" );
+		Assert.Equal( 600, PlayerPrefs.GetInt( "points", 0 ) );
 	}
 
 	[Fact]
