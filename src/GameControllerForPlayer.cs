@@ -105,8 +105,8 @@ public class GameControllerForPlayer : MonoBehaviour
 		PlayerPrefs.SetInt( "points", points );
 		// Minutes since the start minute, across the hour, e.g. started at minute 59: at 0 the gap
 		// is 1 and another attempt follows; at 1 the gap is 2 and the run ends.
-		int date = ( System.DateTime.Now.Minute - PlayerPrefs.GetInt( "videoTime", 0 ) + 60 ) % 60;
-		if( date > 1 ) {
+		int minutes = ( System.DateTime.Now.Minute - PlayerPrefs.GetInt( "videoTime", 0 ) + 60 ) % 60;
+		if( minutes > 1 ) {
 			PlayerPrefs.SetInt( "videoTime", 0 );
 			// "yes" stops PlayerController from reading ground and input until Play sets it back.
 			PlayerPrefs.SetString("isGameOver", "yes");
