@@ -2,7 +2,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Jobs 14 to 16: the player dead and game over screens.
+/// The player dead and game over screens.
 /// </summary>
 public class EndTests : GameTest
 {

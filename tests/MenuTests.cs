@@ -3,7 +3,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Jobs 1 to 3 and 18: Home, Levels and the back key.
+/// Home, Levels and the back key.
 /// </summary>
 public class MenuTests : GameTest
 {

@@ -2,7 +2,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Jobs 9 to 13: a run on a level screen.
+/// A run on a level screen.
 /// </summary>
 public class RunTests : GameTest
 {

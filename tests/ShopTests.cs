@@ -4,7 +4,7 @@ using UnityEngine.Advertisements;
 using Xunit;
 
 /// <summary>
-/// Jobs 5, 7 and 8: the shop, the name and the rewarded video.
+/// The shop, the name and the rewarded video.
 /// </summary>
 public class ShopTests : GameTest
 {
