@@ -263,12 +263,13 @@ public class ButtonsControllerForShop : MonoBehaviour
 		// same format.
 		System.DateTime currentTime = System.DateTime.Now;
 		string dateString = currentTime.ToShortDateString();
+		string tomorrowString = currentTime.AddDays( 1 ).ToShortDateString();
 
 		int totalVideoViewedTillNow = PlayerPrefs.GetInt( "max_video_per_day", 0 );
 		string storedDate = PlayerPrefs.GetString( "current_date", dateString );
 
 		// A stored date other than today or tomorrow has passed, so its count starts again.
-		if( storedDate != dateString && storedDate != currentTime.AddDays( 1 ).ToShortDateString() ) {
+		if( storedDate != dateString && storedDate != tomorrowString ) {
 			storedDate = dateString;
 			totalVideoViewedTillNow = 0;
 		}
@@ -285,7 +286,7 @@ public class ButtonsControllerForShop : MonoBehaviour
 		} else {
 			// When no view is granted, the counter is cleared and the stored date set to
 			// tomorrow's string, so views are granted again once that date arrives.
-			PlayerPrefs.SetString( "current_date", System.DateTime.Now.AddDays( 1 ).ToShortDateString() );
+			PlayerPrefs.SetString( "current_date", tomorrowString );
 			PlayerPrefs.SetInt( "max_video_per_day", 0 );
 			noVideoPopup.SetActive( true );
 		}
